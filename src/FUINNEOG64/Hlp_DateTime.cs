@@ -1,0 +1,83 @@
+using System;
+using System.ComponentModel;
+using System.Drawing;
+using System.Runtime.CompilerServices;
+using System.Runtime.ExceptionServices;
+using System.Windows.Forms;
+
+namespace FUINNEOG64
+{
+  internal partial class Hlp_DateTime : Form
+  {
+    private DateTimePicker DLG_DateTime;
+    private IContainer components;
+
+    [HandleProcessCorruptedStateExceptions]
+    protected override void Dispose(bool disposing)
+    {
+      if (disposing)
+      {
+        try
+        {
+          IContainer components = this.components;
+          if (components != null)
+            components.Dispose();
+        }
+        finally
+        {
+          // This is in finally so the base form is disposed even if disposing the components
+          // throws.
+          base.Dispose(disposing);
+        }
+      }
+      else
+        base.Dispose(disposing);
+    }
+
+    private void InitializeComponent()
+    {
+      this.DLG_DateTime = new DateTimePicker();
+      Button button1 = new Button();
+      Button button2 = new Button();
+      this.SuspendLayout();
+      button1.Font = new Font("Arial", 8f, FontStyle.Regular, GraphicsUnit.Point, (byte) 0);
+      button1.Location = new Point(178, 25);
+      button1.Name = "BTN_CANCEL";
+      button1.Size = new Size(55, 20);
+      button1.TabIndex = 2;
+      button1.Text = "Cancel";
+      button1.UseVisualStyleBackColor = true;
+      button1.Click += new EventHandler(this.BTN_CANCEL_Click);
+      button2.Font = new Font("Arial", 8f, FontStyle.Regular, GraphicsUnit.Point, (byte) 0);
+      button2.Location = new Point(118, 25);
+      button2.Name = "BTN_OK";
+      button2.Size = new Size(55, 20);
+      button2.TabIndex = 1;
+      button2.Text = "OK";
+      button2.UseVisualStyleBackColor = true;
+      button2.Click += new EventHandler(this.BTN_OK_Click);
+      this.DLG_DateTime.Location = new Point(0, 0);
+      this.DLG_DateTime.Margin = new Padding(3, 4, 3, 4);
+      this.DLG_DateTime.Name = "DLG_DateTime";
+      this.DLG_DateTime.Size = new Size(233, 21);
+      this.DLG_DateTime.TabIndex = 0;
+      this.AutoScaleDimensions = new SizeF(7f, 15f);
+      this.AutoScaleMode = AutoScaleMode.Font;
+      this.ClientSize = new Size(234, 49);
+      this.Controls.Add((Control) button1);
+      this.Controls.Add((Control) button2);
+      this.Controls.Add((Control) this.DLG_DateTime);
+      this.Font = new Font("Arial", 9f, FontStyle.Regular, GraphicsUnit.Point, (byte) 0);
+      this.FormBorderStyle = FormBorderStyle.FixedToolWindow;
+      this.Margin = new Padding(3, 4, 3, 4);
+      this.Name = nameof (Hlp_DateTime);
+      this.ShowInTaskbar = false;
+      this.ResumeLayout(false);
+    }
+
+    /// <summary>
+    /// Cancel only closes the form; no date or time is read here.
+    /// </summary>
+    private void BTN_CANCEL_Click(object sender, EventArgs e) => this.Close();
+  }
+}
