@@ -11,6 +11,12 @@ namespace FUINNEOG64
   {
     private MonthCalendar DLG_CALENDER;
     private IContainer components;
+    /// <summary>
+    /// The date picked, set by OK and read by the caller.
+    /// </summary>
+    internal DateTime dt_select;
+
+    public Hlp_Calender() => this.InitializeComponent();
 
     [HandleProcessCorruptedStateExceptions]
     protected override void Dispose(bool disposing)
@@ -72,6 +78,13 @@ namespace FUINNEOG64
       this.Name = nameof (Hlp_Calender);
       this.ShowInTaskbar = false;
       this.ResumeLayout(false);
+    }
+
+    private void BTN_OK_Click(object sender, EventArgs e)
+    {
+      this.dt_select = this.DLG_CALENDER.SelectionStart;
+      this.DialogResult = DialogResult.OK;
+      this.Close();
     }
 
     /// <summary>

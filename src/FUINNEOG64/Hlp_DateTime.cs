@@ -11,6 +11,12 @@ namespace FUINNEOG64
   {
     private DateTimePicker DLG_DateTime;
     private IContainer components;
+    /// <summary>
+    /// The date or time picked, set by OK and read by the caller.
+    /// </summary>
+    internal DateTime dt_select;
+
+    public Hlp_DateTime() => this.InitializeComponent();
 
     [HandleProcessCorruptedStateExceptions]
     protected override void Dispose(bool disposing)
@@ -73,6 +79,13 @@ namespace FUINNEOG64
       this.Name = nameof (Hlp_DateTime);
       this.ShowInTaskbar = false;
       this.ResumeLayout(false);
+    }
+
+    private void BTN_OK_Click(object sender, EventArgs e)
+    {
+      this.dt_select = this.DLG_DateTime.Value;
+      this.DialogResult = DialogResult.OK;
+      this.Close();
     }
 
     /// <summary>
