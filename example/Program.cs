@@ -1,4 +1,5 @@
 using System;
+using System.Drawing;
 using System.Windows.Forms;
 using FUINNEOG64;
 
@@ -24,6 +25,16 @@ internal static class Program
         {
           if (dialog.ShowDialog() == DialogResult.OK)
             Console.WriteLine(dialog.dt_select.ToString("yyyy-MM-dd HH:mm:ss"));
+        }
+        return 0;
+      case "color":
+        using (Hlp_Color dialog = new Hlp_Color())
+        {
+          if (dialog.ShowDialog() == DialogResult.OK)
+          {
+            Color col = dialog.col_select;
+            Console.WriteLine("#{0:X2}{1:X2}{2:X2}", col.R, col.G, col.B);
+          }
         }
         return 0;
       default:

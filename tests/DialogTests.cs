@@ -1,4 +1,6 @@
 using System;
+using System.Drawing;
+using System.Reflection;
 using System.Windows.Forms;
 using FUINNEOG64;
 using Xunit;
@@ -20,6 +22,13 @@ public class DialogTests
 
   internal static void press(Form dialog, string name) => find<Button>(dialog, name).PerformClick();
 
+  /// <summary>
+  /// Raises a mouse event (OnMouseMove, OnMouseClick) on the control, as the pointer would.
+  /// </summary>
+  internal static void mouse(Control control, string handler, int x, int y) =>
+    typeof(Control).GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, new object[] { new MouseEventArgs(MouseButtons.Left, 1, x, y, 0) });
+
+  internal static Color pixel(Form dialog, string picture, int x, int y) => ((Bitmap) find<PictureBox>(dialog, picture).Image).GetPixel(x, y);
 
   [Fact]
   public void Calendar_ok_hands_the_picked_day_to_the_caller()
@@ -55,7 +64,7 @@ public class DialogTests
   [Fact]
   public void Cancel_closes_every_dialog_with_no_result()
   {
-    Form[] dialogs = { new Hlp_Calender(), new Hlp_DateTime() };
+    Form[] dialogs = { new Hlp_Calender(), new Hlp_DateTime(), new Hlp_Color() };
     foreach (Form dialog in dialogs)
     {
       using (dialog)
@@ -63,5 +72,6 @@ public class DialogTests
     }
     Assert.Equal(default(DateTime), ((Hlp_Calender) dialogs[0]).dt_select);
     Assert.Equal(default(DateTime), ((Hlp_DateTime) dialogs[1]).dt_select);
+    Assert.True(((Hlp_Color) dialogs[2]).col_select.IsEmpty);
   }
 }

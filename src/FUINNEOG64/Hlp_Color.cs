@@ -31,6 +31,31 @@ namespace FUINNEOG64
     private Bitmap bmp_work3;
     private Bitmap bmp_work4;
     private IContainer components;
+    /// <summary>
+    /// The colour chosen, set by OK and read by the caller.
+    /// </summary>
+    internal Color col_select;
+    /// <summary>
+    /// Set while pic_set_color moves the spins, so that NUM_ValueChanged leaves the colour alone.
+    /// </summary>
+    private bool b_setting;
+
+    public Hlp_Color()
+    {
+      this.InitializeComponent();
+      this.cls_col = new fuinneog_class_color_t();
+      this.bmp_work3 = new Bitmap(this.PIC_WORK3.Width, this.PIC_WORK3.Height);
+      using (Graphics graphics = Graphics.FromImage((Image) this.bmp_work3))
+        graphics.Clear(SystemColors.ControlDark);
+      this.bmp_work4 = new Bitmap(this.PIC_SELECT.Width, this.PIC_SELECT.Height);
+      this.PIC_WORK1.Image = (Image) this.cls_col.bmp_work1;
+      this.PIC_WORK2.Image = (Image) this.cls_col.bmp_work2;
+      this.PIC_WORK3.Image = (Image) this.bmp_work3;
+      this.PIC_SELECT.Image = (Image) this.bmp_work4;
+      this.LST_PALETTE.Items.AddRange((object[]) this.cls_col.palette_names);
+      this.LST_PALETTE.SelectedIndex = 0;
+      this.pic_show_color(Color.Black);
+    }
 
     [HandleProcessCorruptedStateExceptions]
     protected override void Dispose(bool disposing)
@@ -374,6 +399,67 @@ namespace FUINNEOG64
       this.pic_display_color(pixel);
     }
 
+    private void PIC_WORK3_MouseClick(object sender, MouseEventArgs e)
+    {
+      Color pixel = this.bmp_work3.GetPixel(e.X, e.Y);
+      this.pic_set_color(pixel);
+    }
+
+    private void pic_display_color(Color col) => this.TXT_COLOR.Text = string.Format("#{0:X2}{1:X2}{2:X2}  R={0} G={1} B={2}", col.R, col.G, col.B);
+
+    /// <summary>
+    /// Makes the colour current and, with Store checked, keeps it at the left of the history.
+    /// </summary>
+    private void pic_set_color(Color col)
+    {
+      this.b_setting = true;
+      this.NUM_R.Value = (Decimal) col.R;
+      this.NUM_G.Value = (Decimal) col.G;
+      this.NUM_B.Value = (Decimal) col.B;
+      this.b_setting = false;
+      this.pic_show_color(col);
+      if (!this.CHK_WORK3.Checked)
+        return;
+      using (Bitmap bitmap = (Bitmap) this.bmp_work3.Clone())
+      {
+        using (Graphics graphics = Graphics.FromImage((Image) this.bmp_work3))
+        {
+          graphics.DrawImageUnscaled((Image) bitmap, 20, 0);
+          using (SolidBrush solidBrush = new SolidBrush(col))
+            graphics.FillRectangle((Brush) solidBrush, 0, 0, 20, this.bmp_work3.Height);
+        }
+      }
+      this.PIC_WORK3.Refresh();
+    }
+
+    /// <summary>
+    /// Shows the colour in the selection swatch, the shades and the text box.
+    /// </summary>
+    private void pic_show_color(Color col)
+    {
+      using (Graphics graphics = Graphics.FromImage((Image) this.bmp_work4))
+        graphics.Clear(col);
+      this.cls_col.draw_work1(col);
+      this.PIC_SELECT.Refresh();
+      this.PIC_WORK1.Refresh();
+      this.pic_display_color(col);
+    }
+
+    private Color num_color() => Color.FromArgb((int) this.NUM_R.Value, (int) this.NUM_G.Value, (int) this.NUM_B.Value);
+
+    private void NUM_ValueChanged(object sender, EventArgs e)
+    {
+      if (this.b_setting)
+        return;
+      this.pic_show_color(this.num_color());
+    }
+
+    private void pic_display_work2(ulong corner)
+    {
+      this.cls_col.draw_work2(corner, this.num_color());
+      this.PIC_WORK2.Refresh();
+    }
+
     /// <summary>
     /// The four buttons pass index 0 to 3 to pic_display_work2.
     /// </summary>
@@ -384,6 +470,13 @@ namespace FUINNEOG64
     private void BTN_WK3_Click(object sender, EventArgs e) => this.pic_display_work2(2UL);
 
     private void BTN_WK4_Click(object sender, EventArgs e) => this.pic_display_work2(3UL);
+
+    private void BTN_OK_Click(object sender, EventArgs e)
+    {
+      this.col_select = this.num_color();
+      this.DialogResult = DialogResult.OK;
+      this.Close();
+    }
 
     /// <summary>
     /// Cancel only closes the form; no colour is set here.
