@@ -37,6 +37,17 @@ internal static class Program
           }
         }
         return 0;
+      case "font":
+        using (Hlp_Font dialog = new Hlp_Font())
+        {
+          if (dialog.ShowDialog() == DialogResult.OK)
+          {
+            LOGFONT lf = dialog.lf_select;
+            Console.WriteLine("{0} height={1} width={2} escapement={3} weight={4} italic={5} underline={6} strikeout={7} charset={8} precision={9} quality={10} extraspace={11}",
+              lf.lfFaceName, lf.lfHeight, lf.lfWidth, lf.lfEscapement, lf.lfWeight, lf.lfItalic, lf.lfUnderline, lf.lfStrikeOut, lf.lfCharSet, lf.lfOutPrecision, lf.lfQuality, dialog.n_extraspace);
+          }
+        }
+        return 0;
       default:
         Console.WriteLine("usage: Example.exe calendar|datetime|color|font");
         return 1;

@@ -2,6 +2,7 @@
 #pragma warning disable 114
 #pragma warning disable 162
 #pragma warning disable 219
+using System.Linq;
 
 internal partial class Hlp_Font : global::System.Windows.Forms.Form {
 	private global::System.Drawing.Bitmap bmp_sample;
@@ -36,6 +37,20 @@ internal partial class Hlp_Font : global::System.Windows.Forms.Form {
 	private global::System.Windows.Forms.PictureBox PIC_SAMPLE;
 	private global::System.Windows.Forms.Label LBL_SIZE;
 	private global::System.ComponentModel.Container components;
+	/// <summary>
+	/// The font settings and the extra space after each character, set by OK and read by the caller.
+	/// </summary>
+	internal global::LOGFONT lf_select;
+	internal int n_extraspace;
+	public Hlp_Font() {
+		InitializeComponent();
+		fnt_list = new global::fuinneog_class_font_t();
+		SEL_SCRIPT.Items.AddRange(fnt_list.script_names());
+		SEL_WIDTH.SelectedIndex = 0;
+		SEL_PRECIS.SelectedIndex = 0;
+		SEL_QUALITY.SelectedIndex = 0;
+		SEL_CHG(this, global::System.EventArgs.Empty);
+	}
 	/// <summary>
 	/// Null checks let disposal run even when the form is torn down before the font list was
 	/// created.
@@ -425,6 +440,97 @@ internal partial class Hlp_Font : global::System.Windows.Forms.Form {
 		this.ResumeLayout(false);
 		this.PerformLayout();
 		
+	}
+	/// <summary>
+	/// Refills the names with those passing the four filters, keeping the chosen one when it passes.
+	/// </summary>
+	private void SEL_CHG(object sender, global::System.EventArgs e) {
+		object name = SEL_NAME.SelectedItem;
+		SEL_NAME.Items.Clear();
+		SEL_NAME.Items.AddRange(fnt_list.face_names(SEL_SCRIPT.SelectedItems.Cast<string>().ToList(), SEL_PF_LO.SelectedIndices.Cast<int>().Select(i => 2 - i).ToList(),
+			SEL_PF_HI.SelectedIndices.Cast<int>().Select(i => i + 1 << 4).ToList(), SEL_TYPE.SelectedIndices.Cast<int>().Select(i => 4 >> i).ToList()));
+		int index = name == null ? -1 : SEL_NAME.Items.IndexOf(name);
+		SEL_NAME.SelectedIndex = index < 0 && SEL_NAME.Items.Count > 0 ? 0 : index;
+		if ( SEL_NAME.SelectedIndex < 0 ) { SEL_CHG2(sender, e); }
+	}
+	private void SEL_CHG2(object sender, global::System.EventArgs e) {
+		SEL_SCRIPT2.Items.Clear();
+		if ( SEL_NAME.SelectedItem == null ) { return; }
+		SEL_SCRIPT2.Items.AddRange(fnt_list.face_scripts((string)SEL_NAME.SelectedItem));
+		SEL_SCRIPT2.SelectedIndex = 0;
+	}
+	/// <summary>
+	/// The LOGFONT of the dialog's settings, or null with no face chosen.
+	/// </summary>
+	private global::LOGFONT get_logfont() {
+		global::fuinneog_class_font_t.font_entry entry = SEL_SCRIPT2.SelectedItem as global::fuinneog_class_font_t.font_entry;
+		if ( entry == null ) { return null; }
+		return new global::LOGFONT {
+			lfHeight = (int)NUM_HEIGHT.Value,
+			lfWidth = (int)NUM_WIDTH.Value,
+			lfEscapement = (int)NUM_ESCAPEMENT.Value,
+			lfOrientation = (int)NUM_ESCAPEMENT.Value,
+			lfWeight = 100 * SEL_WIDTH.SelectedIndex,
+			lfItalic = (byte)(CHK_ITALIC.Checked ? 1 : 0),
+			lfUnderline = (byte)(CHK_UNDERLINE.Checked ? 1 : 0),
+			lfStrikeOut = (byte)(CHK_STRIKE.Checked ? 1 : 0),
+			lfCharSet = entry.lf.lfCharSet,
+			lfOutPrecision = (byte)SEL_PRECIS.SelectedIndex,
+			lfQuality = (byte)SEL_QUALITY.SelectedIndex,
+			lfPitchAndFamily = entry.lf.lfPitchAndFamily,
+			lfFaceName = entry.lf.lfFaceName};
+	}
+	/// <summary>
+	/// Draws the sample as GDI would with the LOGFONT and the extra space, centred and turned about
+	/// the sample's centre; lfOutPrecision has no GDI+ counterpart and is not drawn.
+	/// </summary>
+	private void BTN_DRAW_Click(object sender, global::System.EventArgs e) {
+		global::LOGFONT lf = get_logfont();
+		if ( lf == null ) { return; }
+		global::System.Drawing.Text.TextRenderingHint[] hints = new global::System.Drawing.Text.TextRenderingHint[7] {
+			global::System.Drawing.Text.TextRenderingHint.SystemDefault,
+			global::System.Drawing.Text.TextRenderingHint.SingleBitPerPixel,
+			global::System.Drawing.Text.TextRenderingHint.AntiAliasGridFit,
+			global::System.Drawing.Text.TextRenderingHint.SingleBitPerPixelGridFit,
+			global::System.Drawing.Text.TextRenderingHint.AntiAlias,
+			global::System.Drawing.Text.TextRenderingHint.ClearTypeGridFit,
+			global::System.Drawing.Text.TextRenderingHint.ClearTypeGridFit};
+		int extra = (int)NUM_EXTRASPACE.Value;
+		global::System.Drawing.Bitmap bitmap = new global::System.Drawing.Bitmap(PIC_SAMPLE.Width, PIC_SAMPLE.Height);
+		using ( global::System.Drawing.Font font = fnt_list.get_font(lf) )
+		using ( global::System.Drawing.Graphics graphics = global::System.Drawing.Graphics.FromImage(bitmap) )
+		using ( global::System.Drawing.StringFormat format = new global::System.Drawing.StringFormat(global::System.Drawing.StringFormat.GenericTypographic) ) {
+			format.FormatFlags |= global::System.Drawing.StringFormatFlags.MeasureTrailingSpaces;
+			graphics.Clear(global::System.Drawing.Color.White);
+			graphics.TextRenderingHint = hints[lf.lfQuality];
+			float scale = lf.lfWidth == 0 ? 1f : global::System.Math.Abs(lf.lfWidth) * 52f / graphics.MeasureString("abcdefghijklmnopqrstuvwxyzABCDEFGHIJKLMNOPQRSTUVWXYZ", font, global::System.Drawing.PointF.Empty, format).Width;
+			string text = TXT_SAMPLE.Text;
+			float[] advance = text.Select(c => graphics.MeasureString(c.ToString(), font, global::System.Drawing.PointF.Empty, format).Width * scale + extra).ToArray();
+			global::System.Drawing.SizeF size = new global::System.Drawing.SizeF(advance.Sum(), graphics.MeasureString(text, font, global::System.Drawing.PointF.Empty, format).Height);
+			graphics.TranslateTransform(bitmap.Width / 2f, bitmap.Height / 2f);
+			graphics.RotateTransform(-lf.lfEscapement / 10f);
+			float x = -size.Width / 2f;
+			for ( int i = 0; i < text.Length; i++ ) {
+				global::System.Drawing.Drawing2D.GraphicsState state = graphics.Save();
+				graphics.TranslateTransform(x, -size.Height / 2f);
+				graphics.ScaleTransform(scale, 1f);
+				graphics.DrawString(text[i].ToString(), font, global::System.Drawing.Brushes.Black, 0f, 0f, format);
+				graphics.Restore(state);
+				x += advance[i];
+			}
+			LBL_SIZE.Text = string.Format("{0} x {1}", (int)global::System.Math.Round(size.Width), (int)global::System.Math.Round(size.Height));
+		}
+		if ( bmp_sample != null ) { bmp_sample.Dispose(); }
+		bmp_sample = bitmap;
+		PIC_SAMPLE.Image = bmp_sample;
+	}
+	private void BTN_OK_Click(object sender, global::System.EventArgs e) {
+		global::LOGFONT lf = get_logfont();
+		if ( lf == null ) { return; }
+		lf_select = lf;
+		n_extraspace = (int)NUM_EXTRASPACE.Value;
+		DialogResult = global::System.Windows.Forms.DialogResult.OK;
+		Close();
 	}
 	/// <summary>
 	/// Closing without setting a result leaves the dialog's caller with no confirmed font.

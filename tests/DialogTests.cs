@@ -64,7 +64,7 @@ public class DialogTests
   [Fact]
   public void Cancel_closes_every_dialog_with_no_result()
   {
-    Form[] dialogs = { new Hlp_Calender(), new Hlp_DateTime(), new Hlp_Color() };
+    Form[] dialogs = { new Hlp_Calender(), new Hlp_DateTime(), new Hlp_Color(), new Hlp_Font() };
     foreach (Form dialog in dialogs)
     {
       using (dialog)
@@ -73,5 +73,6 @@ public class DialogTests
     Assert.Equal(default(DateTime), ((Hlp_Calender) dialogs[0]).dt_select);
     Assert.Equal(default(DateTime), ((Hlp_DateTime) dialogs[1]).dt_select);
     Assert.True(((Hlp_Color) dialogs[2]).col_select.IsEmpty);
+    Assert.Null(((Hlp_Font) dialogs[3]).lf_select);
   }
 }
