@@ -9,6 +9,15 @@ public class FontTests
   private static string[] names(Form dialog) => find<ComboBox>(dialog, "SEL_NAME").Items.Cast<string>().ToArray();
 
   /// <summary>
+  /// Presses Draw and reads the width that LBL_SIZE shows.
+  /// </summary>
+  private static int drawn_width(Form dialog)
+  {
+    press(dialog, "BTN_DRAW");
+    return int.Parse(find<Label>(dialog, "LBL_SIZE").Text.Split(' ')[0]);
+  }
+
+  /// <summary>
   /// The box around the black pixels of the sample.
   /// </summary>
   private static Rectangle ink(Form dialog)
@@ -90,24 +99,20 @@ public class FontTests
       {
         find<ComboBox>(dialog, "SEL_NAME").SelectedItem = "DejaVu Sans";
         find<NumericUpDown>(dialog, "NUM_HEIGHT").Value = -30m;
-        press(dialog, "BTN_DRAW");
+        int width = drawn_width(dialog);
         Rectangle plain = ink(dialog);
-        int width = int.Parse(find<Label>(dialog, "LBL_SIZE").Text.Split(' ')[0]);
         find<NumericUpDown>(dialog, "NUM_ESCAPEMENT").Value = 900m;
         press(dialog, "BTN_DRAW");
         Rectangle turned = ink(dialog);
         Assert.InRange(turned.Height, plain.Width - 2, plain.Width + 2);
         Assert.InRange(turned.Width, plain.Height - 2, plain.Height + 2);
         find<NumericUpDown>(dialog, "NUM_EXTRASPACE").Value = 10m;
-        press(dialog, "BTN_DRAW");
-        Assert.Equal(width + 60, int.Parse(find<Label>(dialog, "LBL_SIZE").Text.Split(' ')[0]));
+        Assert.Equal(width + 60, drawn_width(dialog));
         find<NumericUpDown>(dialog, "NUM_EXTRASPACE").Value = 0m;
         find<NumericUpDown>(dialog, "NUM_WIDTH").Value = 20m;
-        press(dialog, "BTN_DRAW");
-        int narrow = int.Parse(find<Label>(dialog, "LBL_SIZE").Text.Split(' ')[0]);
+        int narrow = drawn_width(dialog);
         find<NumericUpDown>(dialog, "NUM_WIDTH").Value = 40m;
-        press(dialog, "BTN_DRAW");
-        Assert.InRange(int.Parse(find<Label>(dialog, "LBL_SIZE").Text.Split(' ')[0]), 2 * narrow - 1, 2 * narrow + 1);
+        Assert.InRange(drawn_width(dialog), 2 * narrow - 1, 2 * narrow + 1);
         dialog.Close();
       });
     }
