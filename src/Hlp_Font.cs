@@ -1,7 +1,3 @@
-#pragma warning disable 108
-#pragma warning disable 114
-#pragma warning disable 162
-#pragma warning disable 219
 using System.Linq;
 
 internal partial class Hlp_Font : global::System.Windows.Forms.Form {
@@ -55,7 +51,7 @@ internal partial class Hlp_Font : global::System.Windows.Forms.Form {
 	/// Null checks let disposal run even when the form is torn down before the font list was
 	/// created.
 	/// </summary>
-	private void DisposeMembers() { global::System.ComponentModel.Container container;global::fuinneog_class_font_t fontList;fontList = fnt_list; if ( (fontList) != null ) { ((global::System.IDisposable)(fontList)).Dispose(); } container = components; if ( (container) != null ) { ((global::System.IDisposable)(container)).Dispose(); } }
+	private void DisposeMembers() { if ( fnt_list != null ) { fnt_list.Dispose(); } if ( components != null ) { components.Dispose(); } }
 	/// <summary>
 	/// Height, width and extra space accept -1024 to 1024; escapement accepts -3599 to 3599. The
 	/// four filter lists allow multiple selections and share one change handler.
@@ -543,6 +539,6 @@ internal partial class Hlp_Font : global::System.Windows.Forms.Form {
 	/// if either throws; the finalizer path skips both and only calls base.Dispose(false).
 	/// </summary>
 	[global::System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
-	protected override void Dispose([global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)] bool disposing) { if ( disposing ) { try { DisposeMembers();
+	protected override void Dispose(bool disposing) { if ( disposing ) { try { DisposeMembers();
 	} finally { base.Dispose(true); } } else { base.Dispose(false); } }
 }

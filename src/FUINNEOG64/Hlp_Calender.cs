@@ -25,9 +25,7 @@ namespace FUINNEOG64
       {
         try
         {
-          IContainer components = this.components;
-          if (components != null)
-            components.Dispose();
+          this.components?.Dispose();
         }
         finally
         {

@@ -64,18 +64,10 @@ namespace FUINNEOG64
       {
         try
         {
-          Bitmap bmpWork3 = this.bmp_work3;
-          if (bmpWork3 != null)
-            bmpWork3.Dispose();
-          Bitmap bmpWork4 = this.bmp_work4;
-          if (bmpWork4 != null)
-            bmpWork4.Dispose();
-          fuinneog_class_color_t clsCol = this.cls_col;
-          if (clsCol != null)
-            ((IDisposable) clsCol).Dispose();
-          IContainer components = this.components;
-          if (components != null)
-            components.Dispose();
+          this.bmp_work3?.Dispose();
+          this.bmp_work4?.Dispose();
+          this.cls_col?.Dispose();
+          this.components?.Dispose();
         }
         finally
         {
