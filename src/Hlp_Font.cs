@@ -11,7 +11,7 @@ internal partial class Hlp_Font : global::System.Windows.Forms.Form {
 	private global::System.Windows.Forms.ListBox SEL_PF_HI;
 	private global::System.Windows.Forms.ComboBox SEL_NAME;
 	private global::System.Windows.Forms.ListBox SEL_TYPE;
-	private global::System.Windows.Forms.ComboBox SEL_WIDTH;
+	private global::System.Windows.Forms.ComboBox SEL_WEIGHT;
 	private global::System.Windows.Forms.ComboBox SEL_PRECIS;
 	private global::System.Windows.Forms.ComboBox SEL_QUALITY;
 	private global::System.Windows.Forms.NumericUpDown NUM_HEIGHT;
@@ -42,7 +42,7 @@ internal partial class Hlp_Font : global::System.Windows.Forms.Form {
 		InitializeComponent();
 		fnt_list = new global::fuinneog_class_font_t();
 		SEL_SCRIPT.Items.AddRange(fnt_list.script_names());
-		SEL_WIDTH.SelectedIndex = 0;
+		SEL_WEIGHT.SelectedIndex = 0;
 		SEL_PRECIS.SelectedIndex = 0;
 		SEL_QUALITY.SelectedIndex = 0;
 		SEL_CHG(this, global::System.EventArgs.Empty);
@@ -62,7 +62,7 @@ internal partial class Hlp_Font : global::System.Windows.Forms.Form {
 		SEL_PF_HI = new global::System.Windows.Forms.ListBox();
 		SEL_TYPE = new global::System.Windows.Forms.ListBox();
 		SEL_NAME = new global::System.Windows.Forms.ComboBox();
-		SEL_WIDTH = new global::System.Windows.Forms.ComboBox();
+		SEL_WEIGHT = new global::System.Windows.Forms.ComboBox();
 		SEL_PRECIS = new global::System.Windows.Forms.ComboBox();
 		SEL_QUALITY = new global::System.Windows.Forms.ComboBox();
 		SEL_SCRIPT2 = new global::System.Windows.Forms.ComboBox();
@@ -156,7 +156,7 @@ internal partial class Hlp_Font : global::System.Windows.Forms.Form {
 		SEL_TYPE.TabIndex = 2;
 		SEL_TYPE.SelectedIndexChanged += new global::System.EventHandler(SEL_CHG);
 		grpFont.Controls.Add(SEL_NAME);
-		grpFont.Controls.Add(SEL_WIDTH);
+		grpFont.Controls.Add(SEL_WEIGHT);
 		grpFont.Controls.Add(SEL_PRECIS);
 		grpFont.Controls.Add(SEL_QUALITY);
 		grpFont.Controls.Add(SEL_SCRIPT2);
@@ -172,9 +172,9 @@ internal partial class Hlp_Font : global::System.Windows.Forms.Form {
 		SEL_NAME.Size = new global::System.Drawing.Size(200, 20);
 		SEL_NAME.TabIndex = 0;
 		SEL_NAME.SelectedIndexChanged += new global::System.EventHandler(SEL_CHG2);
-		SEL_WIDTH.DropDownStyle = global::System.Windows.Forms.ComboBoxStyle.DropDownList;
-		SEL_WIDTH.FormattingEnabled = true;
-		SEL_WIDTH.Items.AddRange(new object[10] {
+		SEL_WEIGHT.DropDownStyle = global::System.Windows.Forms.ComboBoxStyle.DropDownList;
+		SEL_WEIGHT.FormattingEnabled = true;
+		SEL_WEIGHT.Items.AddRange(new object[10] {
 			"Default",
 			"Thin",
 			"ExtraLight",
@@ -185,10 +185,10 @@ internal partial class Hlp_Font : global::System.Windows.Forms.Form {
 			"Bold",
 			"ExtraBold",
 			"Heavy"});
-		SEL_WIDTH.Location = new global::System.Drawing.Point(4, 66);
-		SEL_WIDTH.Name = "SEL_WIDTH";
-		SEL_WIDTH.Size = new global::System.Drawing.Size(200, 20);
-		SEL_WIDTH.TabIndex = 2;
+		SEL_WEIGHT.Location = new global::System.Drawing.Point(4, 66);
+		SEL_WEIGHT.Name = "SEL_WEIGHT";
+		SEL_WEIGHT.Size = new global::System.Drawing.Size(200, 20);
+		SEL_WEIGHT.TabIndex = 2;
 		SEL_PRECIS.DropDownStyle = global::System.Windows.Forms.ComboBoxStyle.DropDownList;
 		SEL_PRECIS.FormattingEnabled = true;
 		SEL_PRECIS.Items.AddRange(new object[11] {
@@ -466,7 +466,7 @@ internal partial class Hlp_Font : global::System.Windows.Forms.Form {
 			lfWidth = (int)NUM_WIDTH.Value,
 			lfEscapement = (int)NUM_ESCAPEMENT.Value,
 			lfOrientation = (int)NUM_ESCAPEMENT.Value,
-			lfWeight = 100 * SEL_WIDTH.SelectedIndex,
+			lfWeight = 100 * SEL_WEIGHT.SelectedIndex,
 			lfItalic = (byte)(CHK_ITALIC.Checked ? 1 : 0),
 			lfUnderline = (byte)(CHK_UNDERLINE.Checked ? 1 : 0),
 			lfStrikeOut = (byte)(CHK_STRIKE.Checked ? 1 : 0),

@@ -41,7 +41,7 @@ public class FontTests
         find<ComboBox>(dialog, "SEL_NAME").SelectedItem = "DejaVu Serif";
         Assert.Contains("Cyrillic", find<ComboBox>(dialog, "SEL_SCRIPT2").Items.Cast<object>().Select(item => item.ToString()));
         find<NumericUpDown>(dialog, "NUM_HEIGHT").Value = -40m;
-        find<ComboBox>(dialog, "SEL_WIDTH").SelectedIndex = 7;
+        find<ComboBox>(dialog, "SEL_WEIGHT").SelectedIndex = 7;
         find<NumericUpDown>(dialog, "NUM_ESCAPEMENT").Value = 450m;
         find<NumericUpDown>(dialog, "NUM_EXTRASPACE").Value = 5m;
         press(dialog, "BTN_DRAW");
