@@ -1,7 +1,6 @@
 using System;
 using System.ComponentModel;
 using System.Drawing;
-using System.Runtime.CompilerServices;
 using System.Runtime.ExceptionServices;
 using System.Windows.Forms;
 
@@ -67,9 +66,9 @@ namespace FUINNEOG64
       this.AutoScaleDimensions = new SizeF(7f, 15f);
       this.AutoScaleMode = AutoScaleMode.Font;
       this.ClientSize = new Size(199, 185);
-      this.Controls.Add((Control) button1);
-      this.Controls.Add((Control) button2);
-      this.Controls.Add((Control) this.DLG_CALENDER);
+      this.Controls.Add(button1);
+      this.Controls.Add(button2);
+      this.Controls.Add(this.DLG_CALENDER);
       this.Font = new Font("Arial", 9f, FontStyle.Regular, GraphicsUnit.Point, (byte) 0);
       this.FormBorderStyle = FormBorderStyle.FixedToolWindow;
       this.Margin = new Padding(3, 4, 3, 4);

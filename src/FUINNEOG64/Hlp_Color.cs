@@ -1,7 +1,6 @@
 using System;
 using System.ComponentModel;
 using System.Drawing;
-using System.Runtime.CompilerServices;
 using System.Runtime.ExceptionServices;
 using System.Windows.Forms;
 
@@ -45,14 +44,14 @@ namespace FUINNEOG64
       this.InitializeComponent();
       this.cls_col = new fuinneog_class_color_t();
       this.bmp_work3 = new Bitmap(this.PIC_WORK3.Width, this.PIC_WORK3.Height);
-      using (Graphics graphics = Graphics.FromImage((Image) this.bmp_work3))
+      using (Graphics graphics = Graphics.FromImage(this.bmp_work3))
         graphics.Clear(SystemColors.ControlDark);
       this.bmp_work4 = new Bitmap(this.PIC_SELECT.Width, this.PIC_SELECT.Height);
-      this.PIC_WORK1.Image = (Image) this.cls_col.bmp_work1;
-      this.PIC_WORK2.Image = (Image) this.cls_col.bmp_work2;
-      this.PIC_WORK3.Image = (Image) this.bmp_work3;
-      this.PIC_SELECT.Image = (Image) this.bmp_work4;
-      this.LST_PALETTE.Items.AddRange((object[]) this.cls_col.palette_names);
+      this.PIC_WORK1.Image = this.cls_col.bmp_work1;
+      this.PIC_WORK2.Image = this.cls_col.bmp_work2;
+      this.PIC_WORK3.Image = this.bmp_work3;
+      this.PIC_SELECT.Image = this.bmp_work4;
+      this.LST_PALETTE.Items.AddRange(this.cls_col.palette_names);
       this.LST_PALETTE.SelectedIndex = 0;
       this.pic_show_color(Color.Black);
     }
@@ -119,7 +118,7 @@ namespace FUINNEOG64
       label.TabIndex = 100;
       label.Text = "RGB";
       panel.AutoScroll = true;
-      panel.Controls.Add((Control) this.PIC_PALETTE);
+      panel.Controls.Add(this.PIC_PALETTE);
       panel.Location = new Point(180, 2);
       panel.Name = "PNL_PALETTE";
       panel.Size = new Size(260, 260);
@@ -188,7 +187,7 @@ namespace FUINNEOG64
       this.NUM_R.Location = new Point(52, 290);
       this.NUM_R.Maximum = new Decimal(new int[4]
       {
-        (int) byte.MaxValue,
+        byte.MaxValue,
         0,
         0,
         0
@@ -202,7 +201,7 @@ namespace FUINNEOG64
       this.NUM_G.Location = new Point(102, 290);
       this.NUM_G.Maximum = new Decimal(new int[4]
       {
-        (int) byte.MaxValue,
+        byte.MaxValue,
         0,
         0,
         0
@@ -216,7 +215,7 @@ namespace FUINNEOG64
       this.NUM_B.Location = new Point(152, 290);
       this.NUM_B.Maximum = new Decimal(new int[4]
       {
-        (int) byte.MaxValue,
+        byte.MaxValue,
         0,
         0,
         0
@@ -278,24 +277,24 @@ namespace FUINNEOG64
       this.AutoScaleDimensions = new SizeF(7f, 15f);
       this.AutoScaleMode = AutoScaleMode.Font;
       this.ClientSize = new Size(446, 335);
-      this.Controls.Add((Control) this.CHK_WORK3);
-      this.Controls.Add((Control) this.TXT_COLOR);
-      this.Controls.Add((Control) this.PIC_WORK3);
-      this.Controls.Add((Control) this.PIC_WORK2);
-      this.Controls.Add((Control) this.PIC_WORK1);
-      this.Controls.Add((Control) this.PIC_SELECT);
-      this.Controls.Add((Control) panel);
-      this.Controls.Add((Control) label);
-      this.Controls.Add((Control) button6);
-      this.Controls.Add((Control) button5);
-      this.Controls.Add((Control) button4);
-      this.Controls.Add((Control) button3);
-      this.Controls.Add((Control) button2);
-      this.Controls.Add((Control) button1);
-      this.Controls.Add((Control) this.NUM_B);
-      this.Controls.Add((Control) this.NUM_G);
-      this.Controls.Add((Control) this.NUM_R);
-      this.Controls.Add((Control) this.LST_PALETTE);
+      this.Controls.Add(this.CHK_WORK3);
+      this.Controls.Add(this.TXT_COLOR);
+      this.Controls.Add(this.PIC_WORK3);
+      this.Controls.Add(this.PIC_WORK2);
+      this.Controls.Add(this.PIC_WORK1);
+      this.Controls.Add(this.PIC_SELECT);
+      this.Controls.Add(panel);
+      this.Controls.Add(label);
+      this.Controls.Add(button6);
+      this.Controls.Add(button5);
+      this.Controls.Add(button4);
+      this.Controls.Add(button3);
+      this.Controls.Add(button2);
+      this.Controls.Add(button1);
+      this.Controls.Add(this.NUM_B);
+      this.Controls.Add(this.NUM_G);
+      this.Controls.Add(this.NUM_R);
+      this.Controls.Add(this.LST_PALETTE);
       this.Font = new Font("Arial", 9f, FontStyle.Regular, GraphicsUnit.Point, (byte) 0);
       this.FormBorderStyle = FormBorderStyle.FixedToolWindow;
       this.Margin = new Padding(3, 4, 3, 4);
@@ -320,9 +319,9 @@ namespace FUINNEOG64
       // Sizing the picture to the bitmap lets the panel scroll palettes larger than its 260
       // pixels.
       this.PIC_PALETTE.Size = this.cls_col.bmp_palette.Size;
-      this.PIC_PALETTE.Image = (Image) this.cls_col.bmp_palette;
+      this.PIC_PALETTE.Image = this.cls_col.bmp_palette;
       using (Graphics graphics = Graphics.FromImage(this.PIC_PALETTE.Image))
-        graphics.DrawImage((Image) this.cls_col.bmp_palette, 0, 0);
+        graphics.DrawImage(this.cls_col.bmp_palette, 0, 0);
       this.PIC_PALETTE.Refresh();
     }
 
@@ -405,20 +404,20 @@ namespace FUINNEOG64
     private void pic_set_color(Color col)
     {
       this.b_setting = true;
-      this.NUM_R.Value = (Decimal) col.R;
-      this.NUM_G.Value = (Decimal) col.G;
-      this.NUM_B.Value = (Decimal) col.B;
+      this.NUM_R.Value = col.R;
+      this.NUM_G.Value = col.G;
+      this.NUM_B.Value = col.B;
       this.b_setting = false;
       this.pic_show_color(col);
       if (!this.CHK_WORK3.Checked)
         return;
       using (Bitmap bitmap = (Bitmap) this.bmp_work3.Clone())
       {
-        using (Graphics graphics = Graphics.FromImage((Image) this.bmp_work3))
+        using (Graphics graphics = Graphics.FromImage(this.bmp_work3))
         {
-          graphics.DrawImageUnscaled((Image) bitmap, 20, 0);
+          graphics.DrawImageUnscaled(bitmap, 20, 0);
           using (SolidBrush solidBrush = new SolidBrush(col))
-            graphics.FillRectangle((Brush) solidBrush, 0, 0, 20, this.bmp_work3.Height);
+            graphics.FillRectangle(solidBrush, 0, 0, 20, this.bmp_work3.Height);
         }
       }
       this.PIC_WORK3.Refresh();
@@ -429,7 +428,7 @@ namespace FUINNEOG64
     /// </summary>
     private void pic_show_color(Color col)
     {
-      using (Graphics graphics = Graphics.FromImage((Image) this.bmp_work4))
+      using (Graphics graphics = Graphics.FromImage(this.bmp_work4))
         graphics.Clear(col);
       this.cls_col.draw_work1(col);
       this.PIC_SELECT.Refresh();
